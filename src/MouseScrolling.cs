@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// This class has no behaviour, so attaching it changes nothing.
+/// </summary>
+public class MouseScrolling : MonoBehaviour {
+    // Update is called once per frame
+    void Update () {
+	    
+	}
+}
