@@ -64,18 +64,18 @@ public class LeapFingerDraw : MonoBehaviour
 			// Loop and draw fingertip glows.
 			for (int i = 0; i < frame.Pointables.Extended ().Count; i++) {
 				// Clamp the fingertip position to the screen width and height.
-				Vector3 clampedPosition = iBox.NormalizePoint (frame.Pointables [i].StabilizedTipPosition).ToUnity ();
+				Vector3 clampedPosition = iBox.NormalizePoint (frame.Pointables.Extended () [i].StabilizedTipPosition).ToUnity ();
 				// Compute the screen position.
 				float xPos = clampedPosition.x * Screen.width;
 				// Normalized y grows upward but GUI y grows downward, so y is flipped.
 				float yPos = (1f - clampedPosition.y) * Screen.height;
 
 				// Clamp the touch distance.
-				float touchDist = Mathf.Clamp (frame.Pointables [i].TouchDistance, -0.05f, frame.Pointables [i].TouchDistance);
+				float touchDist = Mathf.Clamp (frame.Pointables.Extended () [i].TouchDistance, -0.05f, frame.Pointables.Extended () [i].TouchDistance);
 				// Calculate the glow size.
 				float glowSize = 100f * Mathf.Sqrt (Mathf.Min (Mathf.Max (Mathf.Abs (touchDist), 1e-3f), 0.9f));
 				// Get the touch velocity.
-				Vector2 velocity = new Vector2 (frame.Pointables [i].TipVelocity.x, frame.Pointables [i].TipVelocity.y);
+				Vector2 velocity = new Vector2 (frame.Pointables.Extended () [i].TipVelocity.x, frame.Pointables.Extended () [i].TipVelocity.y);
 
 				// Flatten to Ellipsoid.
 				float ellipsoidX = 1f + Mathf.Min (0.6f, velocity.magnitude / 2000f);
@@ -88,7 +88,7 @@ public class LeapFingerDraw : MonoBehaviour
 				GUIUtility.RotateAroundPivot (angle, new Vector2 (xPos, yPos));
 
 				// Mouse Click
-				if (frame.Pointables [i].TouchDistance > 0) {
+				if (frame.Pointables.Extended () [i].TouchDistance > 0) {
 
 					// A button or object recorded while the distance was at or below zero is
 					// invoked on the first frame it turns positive. The flags then clear so it

@@ -25,6 +25,7 @@ namespace GlobalParameter
         public void adjudtPlanetSize(float size)
         {
             planetScale = size;
+            SpaceObjectsScaling.planetScale = size;
         }
     }
 }
