@@ -121,6 +121,11 @@ namespace UnityEngine
         {
             Vector3 f = Vector3.Normalize(forward);
             Vector3 r = Vector3.Normalize(Vector3.Cross(upwards, f));
+            if (r == Vector3.zero)
+            {
+                // Looking straight along upwards: any roll will do.
+                r = Vector3.Normalize(Vector3.Cross(Vector3.forward, f));
+            }
             if (f == Vector3.zero || r == Vector3.zero)
             {
                 return identity;
@@ -155,8 +160,9 @@ namespace UnityEngine
 
         private static float Degrees(float radians)
         {
-            float d = radians * Mathf.Rad2Deg % 360;
-            return d < 0 ? d + 360 : d;
+            float d = radians * Mathf.Rad2Deg;
+            d = d < 0 ? d + 360 : d;
+            return d >= 360 ? 0 : d;
         }
 
         private N.Quaternion ToNumerics() { return new N.Quaternion(x, y, z, w); }
