@@ -116,7 +116,7 @@ namespace UnityEngine
 
     public enum KeyCode { C }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved }
 
     // Keys go by Unity's names ("c", "1"); mouse buttons by "mouse 0" and so on. A press or a
     // release lasts one frame as "down" or "up".

@@ -136,8 +136,6 @@ namespace UnityEngine
             return From(N.Quaternion.Normalize(N.Quaternion.CreateFromRotationMatrix(m)));
         }
 
-        public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
-
         public Vector3 eulerAngles
         {
             get
