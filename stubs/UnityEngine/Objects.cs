@@ -63,8 +63,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
 
-        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-
         public Component AddComponent(Type type)
         {
             Component component = (Component)Activator.CreateInstance(type);
