@@ -281,7 +281,7 @@ public class MovingCameraByLeap : MonoBehaviour {
 			moveUpDown (hand);
 			moveFB (hand);
 			rotateY (hand);
-		}else if(null != hand)
+		}else if(hand.IsValid)
 		{
 			moveFBbyPinch(hand);
 		}

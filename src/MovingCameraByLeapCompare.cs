@@ -333,7 +333,7 @@ public class MovingCameraByLeapCompare : MonoBehaviour
         }
         else
         {
-            if (handler != null)
+            if (handler.IsValid)
             {
                 // Call function to evalute if the pinch is good to go
                 moveFBbyPinch(handler);

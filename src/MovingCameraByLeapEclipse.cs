@@ -388,7 +388,7 @@ public class MovingCameraByLeapEclipse : MonoBehaviour
         }
         else
         {
-            if (handler != null)
+            if (handler.IsValid)
             {
                 // Call function to evalute if the pinch is good to go
                 moveFBbyPinch(handler);

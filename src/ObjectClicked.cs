@@ -8,11 +8,11 @@ public class ObjectClicked : MonoBehaviour {
     Vector3 endMousePosition;
 
     void OnMouseDown(){
-        startMousePosition=cam.ScreenToWorldPoint(Input.mousePosition);
+        startMousePosition=cam.ScreenToViewportPoint(Input.mousePosition);
         }
     void OnMouseUp(){
-        endMousePosition=cam.ScreenToWorldPoint(Input.mousePosition);
-        // The panel toggles only when press and release map to the same world point, so a drag
+        endMousePosition=cam.ScreenToViewportPoint(Input.mousePosition);
+        // The panel toggles only when press and release map to the same viewport point, so a drag
         // does not toggle it.
         if (startMousePosition==endMousePosition)
         {

@@ -35,7 +35,8 @@ public class CameraFlightTests : SceneTest
     }
 
     // A pinch moves nothing until it is released; the release threshold and the factor are the
-    // script's own. Mid-pinch the hand is seen anew (a finger seen in no earlier frame).
+    // script's own. The hand comes into view after a frame with no hand, and mid-pinch it is seen
+    // anew (a finger seen in no earlier frame).
     [Theory]
     [InlineData(typeof(MovingCameraByLeap), 0, 8)]
     [InlineData(typeof(MovingCameraByLeapCompare), 10, 10)]
@@ -43,6 +44,7 @@ public class CameraFlightTests : SceneTest
     public void ReleasedPinchMovesByItsZTravel(Type script, float afterNarrowOpening, float afterWideOpening)
     {
         Transform cam = new GameObject("cam", script).transform;
+        Run();
         Pinch(10, -100, 1);
         Run();
         Pinch(10, -60, 2);

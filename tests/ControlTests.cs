@@ -74,7 +74,7 @@ public class ControlTests : SceneTest
     }
 
     [Fact]
-    public void ClickingAPlanetTogglesItsPanel()
+    public void ClickingAPlanetTogglesItsPanel_ADragDoesNot()
     {
         Camera cam = Add<Camera>();
         ObjectClicked planet = Add<ObjectClicked>("Mars", typeof(SphereCollider));
@@ -82,9 +82,16 @@ public class ControlTests : SceneTest
         planet.panel = new GameObject("Mars panel");
         planet.panel.SetActive(false);
         planet.transform.position = new Vector3(3, 2, 20);
-        Input.mousePosition = cam.WorldToScreenPoint(planet.transform.position);
+        Vector3 over = cam.WorldToScreenPoint(planet.transform.position);
+        Input.mousePosition = new Vector3(over.x, over.y, 0);
         Input.SetMouseButton(0, true);
         Run();
+        Input.SetMouseButton(0, false);
+        Run();
+        Assert.True(planet.panel.activeSelf);
+        Input.SetMouseButton(0, true);
+        Run();
+        Input.mousePosition = new Vector3(800, 600, 0);
         Input.SetMouseButton(0, false);
         Run();
         Assert.True(planet.panel.activeSelf);
