@@ -12,14 +12,14 @@ public class CameraPositingAtStart : MonoBehaviour {
 	}
     void LateStart(){
         float distance = (float)(GlobalParameter.GlobalParameters.distance_moon + GlobalParameter.SpaceObjectsScaling.planetScale);//max range
-        Camera.current.transform.position= target.position;
-        Vector3 vect = Camera.current.transform.position;
+        Camera.main.transform.position= target.position;
+        Vector3 vect = Camera.main.transform.position;
         vect.x =vect.x+distance;
         // The camera moves along x by distance and back by an eighth of it: distance 100 gives
         // x+100, z-12.5.
         vect.z =vect.z-distance*0.125f;
-        Camera.current.transform.position = vect;
-        Camera.current.transform.Rotate(Vector3.down, 90);
+        Camera.main.transform.position = vect;
+        Camera.main.transform.Rotate(Vector3.down, 90);
     }
     // Update is called once per frame
     void Update () {

@@ -29,8 +29,9 @@ public class DrawLine : MonoBehaviour {
 			// value draws faster.
 			counter += .1f / lineDrawSpeed;
 			
-			// Lerp clamps its fraction to 0..1, so x stops at dist once counter reaches 1.
-			float x = Mathf.Lerp(0, dist, counter);
+			// Lerp clamps its fraction to 0..1, so x stops at dist once counter reaches 1, or dist
+			// when the line is shorter than 1.
+			float x = Mathf.Lerp(0, dist, counter / Mathf.Min(dist, 1f));
 
 			Vector3 pointA = transform.position;
 			Vector3 pointB = destination.position;

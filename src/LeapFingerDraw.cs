@@ -60,7 +60,7 @@ public class LeapFingerDraw : MonoBehaviour
 
 		// Drawing and clicking run only while exactly one pointable is extended and it belongs to
 		// an index finger.
-		if (frame.Pointables.Extended ().Count == 1 && frame.Pointables[0].Hand.Fingers.Extended()[0].Type() == Finger.FingerType.TYPE_INDEX) {
+		if (frame.Pointables.Extended ().Count == 1 && frame.Pointables.Extended ()[0].Hand.Fingers.Extended()[0].Type() == Finger.FingerType.TYPE_INDEX) {
 			// Loop and draw fingertip glows.
 			for (int i = 0; i < frame.Pointables.Extended ().Count; i++) {
 				// Clamp the fingertip position to the screen width and height.
@@ -95,14 +95,18 @@ public class LeapFingerDraw : MonoBehaviour
 					// fires once.
 					if (wasClicked) {
 						Button button = GameObject.Find (buttonName).GetComponent<Button> ();
-						button.onClick.Invoke ();
+						if (button != null) {
+							button.onClick.Invoke ();
+						}
 						buttonName = string.Empty;
 					}
 					wasClicked = false;
 
 					if (wasClickedOnPlanet) {
 						ObjectClicked objectClicked = GameObject.Find(objectName).GetComponent<ObjectClicked> ();
-						objectClicked.SetActive ();
+						if (objectClicked != null) {
+							objectClicked.SetActive ();
+						}
 						objectName = string.Empty;
 					}
 					wasClickedOnPlanet = false;

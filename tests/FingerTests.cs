@@ -7,37 +7,47 @@ using Xunit;
 
 public class FingerTests : SceneTest
 {
-    // Only the index extended, its tip where the interaction box gives (0.6, 0.7).
-    private static Hand Index(float touchDistance)
+    // Only the index extended, its tip where the interaction box gives (0.6, 0.7), after any other
+    // hands given.
+    private static Hand Index(float touchDistance, params Hand[] before)
     {
         Hand hand = HandAt(0, 200, 0, "01000");
         hand.Fingers[1].TipPosition = new Vector(24, 248, -30);
         hand.Fingers[1].TouchDistance = touchDistance;
-        Hold(hand);
+        Hold(before.Append(hand).ToArray());
         return hand;
     }
 
-    [Fact]
-    public void IndexTipDrawsTheGlow_AndATouchPulledBackClicksTheButtonAndThePlanet()
+    // A finger draw on one camera, a text on the fingertip's screen point under the given parent and
+    // a sphere, with the given component, on the fingertip's ray.
+    private static T AtTheTip<T>(Transform textParent) where T : Component
     {
         Camera cam = Add<Camera>();
         Add<EventSystem>();
         LeapFingerDraw draw = Add<LeapFingerDraw>();
         draw.UIcam = draw.MainCam = cam;
+        Text text = Add<Text>(textParent.name + " text", typeof(RectTransform));
+        text.transform.parent = textParent;
+        text.transform.position = new Vector3(0.6f * Screen.width, 0.7f * Screen.height, 0);
+        ((RectTransform)text.transform).sizeDelta = new Vector2(100, 40);
+        T sphere = Add<T>("Mars", typeof(SphereCollider));
+        Ray ray = cam.ViewportPointToRay(new Vector3(0.6f, 0.7f, 0));
+        sphere.transform.position = ray.origin + ray.direction * 50;
+        sphere.transform.localScale = new Vector3(10, 10, 10);
+        return sphere;
+    }
+
+    [Fact]
+    public void IndexTipDrawsTheGlow_AndATouchPulledBackClicksTheButtonAndThePlanet()
+    {
         Button button = Add<Button>("Play", typeof(RectTransform));
         int clicks = 0;
         button.onClick.AddListener(() => clicks++);
-        Text text = Add<Text>("Play text", typeof(RectTransform));
-        text.transform.parent = button.transform;
-        text.transform.position = new Vector3(0.6f * Screen.width, 0.7f * Screen.height, 0);
-        ((RectTransform)text.transform).sizeDelta = new Vector2(100, 40);
-        ObjectClicked planet = Add<ObjectClicked>("Mars", typeof(SphereCollider));
+        ObjectClicked planet = AtTheTip<ObjectClicked>(button.transform);
         planet.panel = new GameObject("Mars panel");
         planet.panel.SetActive(false);
-        Ray ray = cam.ViewportPointToRay(new Vector3(0.6f, 0.7f, 0));
-        planet.transform.position = ray.origin + ray.direction * 50;
-        planet.transform.localScale = new Vector3(10, 10, 10);
-        Index(-0.5f);
+        // A closed hand comes first in the frame; the other hand's index is the one extended.
+        Index(-0.5f, HandAt(-100, 200, 0, "00000", 2));
         Run();
         Rect glow = GUI.drawn.Single().position;
         Assert.Equal(0.6f * Screen.width, glow.x + glow.width / 2, 2);
@@ -47,6 +57,18 @@ public class FingerTests : SceneTest
         Run();
         Assert.Equal(1, clicks);
         Assert.True(planet.panel.activeSelf);
+    }
+
+    [Fact]
+    public void ATouchPulledBackOverAGraphicWithNoButtonAndAColliderWithNoPanelClicksNothing()
+    {
+        AtTheTip<SphereCollider>(new GameObject("Panel").transform);
+        Index(-0.5f);
+        Run();
+        Index(0.5f);
+        Run();
+        // The frame ran through to the border and the glow.
+        Assert.Equal(2, GUI.drawn.Count);
     }
 
     [Fact]

@@ -268,7 +268,8 @@ namespace UnityEngine
             get { return GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Camera>().FirstOrDefault(c => c.enabled); }
         }
 
-        public static Camera current { get { return main; } }
+        // Set only while a camera renders; the stand-in renders nothing.
+        public static Camera current { get { return null; } }
 
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
