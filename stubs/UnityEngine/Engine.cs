@@ -268,9 +268,6 @@ namespace UnityEngine
             get { return GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Camera>().FirstOrDefault(c => c.enabled); }
         }
 
-        // Set only while a camera renders; the stand-in renders nothing.
-        public static Camera current { get { return null; } }
-
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
             Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
