@@ -30,8 +30,8 @@ public class CallistoMovement : MonoBehaviour
             GlobalParameter.SpaceObjectsScaling.timeSpeedUp;
 
 
-        //Jupiter orbital Period 
-        float orbital_period = (float)(360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_jupiter);
+        //Jupiter orbit angle
+        float orbital_angle = (float)(360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_jupiter);
 
         //Jupiter distance.
         float jup_dis = (float)GlobalParameter.GlobalParameters.distance_jupiter;
@@ -45,20 +45,20 @@ public class CallistoMovement : MonoBehaviour
             );
 
         Debug.Log("Callisto: " + callisto_distance);
-        //Callisto orbital Period
-        float Callisto_orbital_period = (float)(360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_Callisto);
+        //Callisto orbit angle
+        float Callisto_orbital_angle = (float)(360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_Callisto);
 
         // Matrices are premultiplied, so they apply in order: offset from the planet, own orbit,
         // then the planet's orbit and distance.
         m = MatrixMath.MatrixOperation.Translation(new Vector3(callisto_distance, 0, 0)) * m;
-        m = MatrixMath.MatrixOperation.RotationY(Callisto_orbital_period) * m;
-        m = MatrixMath.MatrixOperation.RotationY(orbital_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(Callisto_orbital_angle) * m;
+        m = MatrixMath.MatrixOperation.RotationY(orbital_angle) * m;
         m = MatrixMath.MatrixOperation.Translation(new Vector3(jup_dis, 0, 0)) * m;
 
         // This undoes the earlier planet-orbit rotation for the moon's offset. The offset around
         // the planet then depends only on the moon's own period, while the planet's centre lands
-        // at R(-orbital_period)·(jup_dis,0,0).
-        m = MatrixMath.MatrixOperation.RotationY(-orbital_period) * m;
+        // at R(-orbital_angle)·(jup_dis,0,0).
+        m = MatrixMath.MatrixOperation.RotationY(-orbital_angle) * m;
         //position
         this.transform.localPosition = m.GetColumn(3);
         this.transform.localRotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));

@@ -14,8 +14,8 @@ public class EarthAtmospahreMovement : MonoBehaviour
             ((System.Environment.TickCount) - GlobalParameter.GlobalParameters.startTime) * 0.001 *
             GlobalParameter.SpaceObjectsScaling.timeSpeedUp;
 
-        //Earth orbital Period
-        float orbital_period =
+        //Earth orbit angle
+        float orbital_angle =
             (float)((360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_earth));
 
         //Earth distance.
@@ -23,13 +23,13 @@ public class EarthAtmospahreMovement : MonoBehaviour
 
         // Rotate, translate, then counter-rotate. The orientation nets to identity (R(-a)·R(a)),
         // so the atmosphere orbits without spinning. The position is
-        // R(-orbital_period)·(ear_dis,0,0).
-        m = MatrixMath.MatrixOperation.RotationY((float)orbital_period) * m;
+        // R(-orbital_angle)·(ear_dis,0,0).
+        m = MatrixMath.MatrixOperation.RotationY(orbital_angle) * m;
 
 
         m = MatrixMath.MatrixOperation.Translation(new Vector3(ear_dis, 0, 0)) * m;
 
-        m = MatrixMath.MatrixOperation.RotationY((float)-orbital_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(-orbital_angle) * m;
         //position
         this.transform.localPosition = m.GetColumn(3);
         this.transform.localRotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));

@@ -15,12 +15,12 @@ public class EarthMovement : MonoBehaviour
             GlobalParameter.SpaceObjectsScaling.timeSpeedUp;
 
 
-        //Earth orbital Period
-        float orbital_period =
+        //Earth orbit angle
+        float orbital_angle =
             (float)((360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_earth));
 
-        //Earth synodic Period
-        float synodic_period =
+        //Earth spin angle
+        float spin_angle =
             (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_earth));
         //Earth distance.
         float ear_dis = (float)GlobalParameter.GlobalParameters.distance_earth;
@@ -30,19 +30,19 @@ public class EarthMovement : MonoBehaviour
         m = MatrixMath.MatrixOperation.RotationZ(-3);
         // Tilt first (-3 about Z), then spin, then the orbit. Spinning after the tilt keeps the
         // axis tilted.
-        m = MatrixMath.MatrixOperation.RotationY(-synodic_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(-spin_angle) * m;
 
 
 
-        m = MatrixMath.MatrixOperation.RotationY((float)orbital_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(orbital_angle) * m;
 
 
         m = MatrixMath.MatrixOperation.Translation(new Vector3(ear_dis, 0, 0)) * m;
 
-        // Counter-rotation by the orbit angle cancels R(orbital_period) in the orientation. The
+        // Counter-rotation by the orbit angle cancels R(orbital_angle) in the orientation. The
         // net rotation is tilt plus spin, and the position moves along
-        // R(-orbital_period)·(ear_dis,0,0).
-        m = MatrixMath.MatrixOperation.RotationY((float)-orbital_period) * m;
+        // R(-orbital_angle)·(ear_dis,0,0).
+        m = MatrixMath.MatrixOperation.RotationY(-orbital_angle) * m;
         //position
         this.transform.localPosition = m.GetColumn(3);
         this.transform.localRotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));

@@ -14,11 +14,11 @@ public class EarthMovementCompare : MonoBehaviour
         //get the startTime
         //calculate the time difference from the beginning
         double timeDifference = ((System.Environment.TickCount) - GlobalParameter.GlobalParameters.startTime) * 0.001 * GlobalParameter.SpaceObjectsScaling.timeSpeedUp;
-        float synodic_period = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_earth));
+        float spin_angle = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_earth));
 
         // Spin angle in degrees: 360 × elapsed scaled seconds / period. When the scaled time
         // equals one period the angle is 360, a full turn. The minus sign sets the spin direction.
-        m = MatrixMath.MatrixOperation.RotationY((float)-synodic_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(-spin_angle) * m;
 
         this.transform.localRotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));
 

@@ -25,8 +25,8 @@ public class EuropaMovement : MonoBehaviour
             GlobalParameter.SpaceObjectsScaling.timeSpeedUp;
 
 
-        //Jupiter orbital Period 
-        float orbital_period = (float)(360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_jupiter);
+        //Jupiter orbit angle
+        float orbital_angle = (float)(360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_jupiter);
 
         //Jupiter distance.
         float jup_dis = (float)GlobalParameter.GlobalParameters.distance_jupiter;
@@ -37,19 +37,19 @@ public class EuropaMovement : MonoBehaviour
                     GlobalParameter.SpaceObjectsScaling.planetScale * 5 +
                     (this.planet.localScale.magnitude)));
         Debug.Log("Europa: " + europa_distance);
-        //Europa orbital Period
-        float Europa_orbital_period = (float)(360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_Europa);
+        //Europa orbit angle
+        float Europa_orbital_angle = (float)(360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_Europa);
 
         // Same layering as the other moon. The offset from the planet is scaled by 1000 plus a
         // clearance of planetScale × 5 plus the planet's scale magnitude.
         m = MatrixMath.MatrixOperation.Translation(new Vector3(europa_distance, 0, 0)) * m;
-        m = MatrixMath.MatrixOperation.RotationY(Europa_orbital_period) * m;
-        m = MatrixMath.MatrixOperation.RotationY(orbital_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(Europa_orbital_angle) * m;
+        m = MatrixMath.MatrixOperation.RotationY(orbital_angle) * m;
         m = MatrixMath.MatrixOperation.Translation(new Vector3(jup_dis, 0, 0)) * m;
 
-        // R(-orbital_period) cancels R(orbital_period) on the offset. The moon circles the planet
-        // at its own rate while the planet centre moves along R(-orbital_period)·(jup_dis,0,0).
-        m = MatrixMath.MatrixOperation.RotationY(-orbital_period) * m;
+        // R(-orbital_angle) cancels R(orbital_angle) on the offset. The moon circles the planet
+        // at its own rate while the planet centre moves along R(-orbital_angle)·(jup_dis,0,0).
+        m = MatrixMath.MatrixOperation.RotationY(-orbital_angle) * m;
         //position
         this.transform.localPosition = m.GetColumn(3);
         this.transform.localRotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));

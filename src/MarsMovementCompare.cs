@@ -18,10 +18,10 @@ public class MarsMovementCompare : MonoBehaviour
 
         // Angle in degrees: 360 × scaled seconds / period. For example, half a period of scaled
         // time gives 180 degrees.
-        float synodic_period =
+        float spin_angle =
             (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_mars));
 
-        m = MatrixMath.MatrixOperation.RotationY((float)-synodic_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(-spin_angle) * m;
 
         this.transform.localRotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));
     }

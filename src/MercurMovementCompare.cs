@@ -15,10 +15,10 @@ public class MercurMovementCompare : MonoBehaviour
         double timeDifference = ((System.Environment.TickCount) - GlobalParameter.GlobalParameters.startTime) * 0.001 * GlobalParameter.SpaceObjectsScaling.timeSpeedUp;
         // Spin angle in degrees, 360 for each synodic period of scaled time. The sign below sets
         // the direction.
-        float synodic_period = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_mercur));
+        float spin_angle = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_mercur));
 
 
-        m = MatrixMath.MatrixOperation.RotationY((float)-synodic_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(-spin_angle) * m;
 
         this.transform.localRotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));
     }

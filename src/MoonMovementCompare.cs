@@ -15,10 +15,10 @@ public class MoonMovementCompare : MonoBehaviour
         double timeDifference = ((System.Environment.TickCount) - GlobalParameter.GlobalParameters.startTime) * 0.001 * GlobalParameter.SpaceObjectsScaling.timeSpeedUp;
         // Degrees of spin, 360 per synodic period of scaled time. Only the rotation is set; the
         // position stays untouched.
-        float synodic_period = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_moon));
+        float spin_angle = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_moon));
 
 
-        m = MatrixMath.MatrixOperation.RotationY((float)-synodic_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(-spin_angle) * m;
 
         this.transform.localRotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));
     }

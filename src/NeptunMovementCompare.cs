@@ -18,12 +18,12 @@ public class NeptunMovementCompare : MonoBehaviour
 
         // Spin angle in degrees, 360 per synodic period of scaled time. Only the local rotation is
         // written below.
-        float synodic_period =
+        float spin_angle =
             (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_neptun));
 
 
 
-        m = MatrixMath.MatrixOperation.RotationY((float)-synodic_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(-spin_angle) * m;
 
         this.transform.localRotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));
     }

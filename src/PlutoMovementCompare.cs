@@ -17,10 +17,10 @@ public class PlutoMovementCompare : MonoBehaviour
             GlobalParameter.SpaceObjectsScaling.timeSpeedUp;
         // Spin angle in degrees: a full 360 after one synodic period of scaled time. The position
         // and scale stay untouched.
-        float synodic_period = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_pluto));
+        float spin_angle = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_pluto));
 
 
-        m = MatrixMath.MatrixOperation.RotationY((float)-synodic_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(-spin_angle) * m;
 
         this.transform.localRotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));
     }

@@ -17,10 +17,10 @@ public class SaturnMovementCompare : MonoBehaviour
         double timeDifference = ((System.Environment.TickCount) - GlobalParameter.GlobalParameters.startTime) * 0.001 * GlobalParameter.SpaceObjectsScaling.timeSpeedUp;
         // Spin angle in degrees, one full turn per synodic period of scaled time. The minus sign
         // below sets the direction.
-        float synodic_period = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_saturn));
+        float spin_angle = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_saturn));
 
 
-        m = MatrixMath.MatrixOperation.RotationY((float)-synodic_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(-spin_angle) * m;
 
         this.transform.localRotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));
     }

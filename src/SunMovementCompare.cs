@@ -18,14 +18,14 @@ public class SunMovementCompare : MonoBehaviour
             GlobalParameter.SpaceObjectsScaling.timeSpeedUp;
         // Spin angle in degrees, 360 per synodic period. Only the rotation is written, so the Sun
         // keeps whatever position the scene gives it.
-        float synodic_period =
+        float spin_angle =
             (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_sun));
 
 
 
 
 
-        m = MatrixMath.MatrixOperation.RotationY((float)-synodic_period) * m;
+        m = MatrixMath.MatrixOperation.RotationY(-spin_angle) * m;
 
         this.transform.localRotation = Quaternion.LookRotation(m.GetColumn(2), m.GetColumn(1));
 

@@ -10,7 +10,7 @@ public class VenusMovement : MonoBehaviour {
 
         // Seconds since startTime multiplied by the speed-up factor, so at 365 one real second
         // counts as 365 simulated seconds.
-        double currentTime = (double)(System.Environment.TickCount - GlobalParameters.startTime) * 0.001 * SpaceObjectsScaling.timeSpeedUp;
+        double currentTime = (System.Environment.TickCount - GlobalParameters.startTime) * 0.001 * SpaceObjectsScaling.timeSpeedUp;
 
         float degreeInOrbit = (float)(360 * currentTime / GlobalParameters.orbitalPeriod_venus);
         float degreeOutOrbit = (float)(360 * currentTime / GlobalParameters.synodicPeriod_venus);

@@ -13,7 +13,7 @@ public class earthRotation : MonoBehaviour {
 	void Update () {
         Matrix4x4 localMatrix = Matrix4x4.identity;
 
-        double currentTime = (double)(System.Environment.TickCount - GlobalParameters.startTime) * 0.001 * SpaceObjectsScaling.timeSpeedUp;
+        double currentTime = (System.Environment.TickCount - GlobalParameters.startTime) * 0.001 * SpaceObjectsScaling.timeSpeedUp;
 
         // One full turn per synodicPeriod_earth in simulated time.
         float degreeOutOrbit = (float)(360 * currentTime / GlobalParameters.synodicPeriod_earth);

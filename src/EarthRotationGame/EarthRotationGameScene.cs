@@ -29,18 +29,18 @@ namespace EarthRotationGame
             //calculate the time difference from the beginning
             double timeDifference = ((System.Environment.TickCount) - GlobalParameter.GlobalParameters.startTime) * 0.001 * speed;
 
-            //Earth orbital Period
-            float orbital_period = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_earth));
+            //Earth orbit angle
+            float orbital_angle = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_earth));
 
-            //Earth synodic Period
-            float synodic_period = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_earth));
+            //Earth spin angle
+            float spin_angle = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_earth));
             //Earth distance.
             float ear_dis = (float)GlobalParameter.GlobalParameters.distance_earth;
 
 
             //set angle of rotation
             m = MatrixMath.MatrixOperation.RotationZ(-3);
-            m = MatrixMath.MatrixOperation.RotationY(-synodic_period) * m;
+            m = MatrixMath.MatrixOperation.RotationY(-spin_angle) * m;
             
            
             // The translation comes last and is not rotated, so the position always stays at
