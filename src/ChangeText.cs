@@ -21,9 +21,9 @@ public class ChangeText : MonoBehaviour {
 
         // One scene unit counts as 150000 km, rounded to two decimals.
         Dist = (float)Math.Round(Dist * 150000, 2);
-        string hh = Dist.ToString("# ### ### ### ##0.00");
+        string distanceText = Dist.ToString("# ### ### ### ##0.00");
         // 6.6846e-9 AU per km: 149600000 km gives about 1 AU.
-        someText.text = hh + " km = " + Math.Round(Dist * 6.6846f * Mathf.Pow(10, -9), 2) + " AU";
+        someText.text = distanceText + " km = " + Math.Round(Dist * 6.6846f * Mathf.Pow(10, -9), 2) + " AU";
     }
     bool IsHandFullClosed(Leap.Hand h)
     {

@@ -94,7 +94,7 @@ public static class LeapInput
 		}
 
 		// Remove touch points that are no longer being seen
-		List<LeapTouch> touchesToRemove = new List<LeapTouch>();
+		List<LeapTouch> touchesToKeep = new List<LeapTouch>();
 
 		for (int i = 0; i < m_touches.Count; i++)
 		{
@@ -102,13 +102,13 @@ public static class LeapInput
 			{
 				if (m_touches[i].fingerId == frame.Pointables[j].Id && frame.Pointables[j].TouchZone == Pointable.Zone.ZONE_TOUCHING)
 				{
-					touchesToRemove.Add(m_touches[i]);
+					touchesToKeep.Add(m_touches[i]);
 				}
 			}
 		}
 
 		// Keeps only touches whose finger is still in the touching zone. A lifted finger gets no
 		// Ended phase; it just leaves the list.
-		m_touches = touchesToRemove;
+		m_touches = touchesToKeep;
 	}
 }

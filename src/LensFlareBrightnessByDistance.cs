@@ -12,8 +12,8 @@ public class LensFlareBrightnessByDistance : MonoBehaviour {
 	    Vector3 refVect=light.position - transform.position;
 	    // This is the light's distance along forward, and brightness is 2000 divided by it: 1000
 	    // gives 2.
-	    float angle=Vector3.Dot(refVect, transform.forward);
+	    float distance=Vector3.Dot(refVect, transform.forward);
 
-	    lf.brightness=value/angle;
+	    lf.brightness=value/distance;
 	}
 }

@@ -55,9 +55,9 @@ public  class MenuButtonActions : MonoBehaviour
 
         // The offset scales with planet size: with magnitude 2 and distance 3, the camera sits 3
         // along x, 0.75 up and 1 back in z.
-        float sc12=planet.transform.localScale.magnitude;
+        float planetSize=planet.transform.localScale.magnitude;
         // move to object 
-        cam.transform.position = planet.transform.position - new Vector3(-distance * sc12/2, -distance * sc12/8, distance /6* sc12);
+        cam.transform.position = planet.transform.position - new Vector3(-distance * planetSize/2, -distance * planetSize/8, distance /6* planetSize);
         cam.transform.LookAt(planet);
         cam.transform.LookAt(sun);
     }
