@@ -30,63 +30,63 @@ public class GestureHands : MonoBehaviour {
      {
          Frame frame = controller.Frame();
          GestureList gestures = frame.Gestures();
-         Hand hand1 = null;
+         Hand closestHand = null;
          // This starts below any real z, so the first hand seen always becomes a candidate.
-         float lastIndexPosition = float.MinValue;
+         float closestPalmZ = float.MinValue;
 
          for (int i = 0; i < frame.Hands.Count; i++)
          {
-             float indexPosition = frame.Hands[i].PalmPosition.ToUnityScaled().z;
+             float palmZ = frame.Hands[i].PalmPosition.ToUnityScaled().z;
 
-             // check the last index position of this hand - we will control only the closest one (by highest index position)
-             if (indexPosition > lastIndexPosition)
+             // check the palm z of this hand - we will control only the closest one (by highest palm z)
+             if (palmZ > closestPalmZ)
              {
-                 lastIndexPosition = indexPosition;
-                 hand1 = frame.Hands[i];
+                 closestPalmZ = palmZ;
+                 closestHand = frame.Hands[i];
              }
          }
 
          // With no tracked hand, nothing is processed this frame.
-         if (hand1 == null)
+         if (closestHand == null)
          {
              return;
          }
 
-         FingerList listE = hand1.Fingers;
+         FingerList fingers = closestHand.Fingers;
 
-         Finger frontmostExtendedFinger = hand1.Fingers.Frontmost;
+         Finger frontmostFinger = closestHand.Fingers.Frontmost;
          // Every gesture in the frame is handled, so several circles in one frame each step the
          // values.
          for (int i = 0; i < gestures.Count; i++)
          {
              Gesture gesture = gestures[i];
 
-             #region zoomByOneFinger
+             #region circle
              // update zoom level
              if (gesture.Type == Gesture.GestureType.TYPE_CIRCLE)
              {
                  #region zoomByOneFinger
                  // Zoom needs the frontmost finger to be an extended index and exactly one finger
                  // extended.
-                 if (frontmostExtendedFinger.Type() == Finger.FingerType.TYPE_INDEX && frontmostExtendedFinger.IsExtended && listE.Extended().Count==1)
+                 if (frontmostFinger.Type() == Finger.FingerType.TYPE_INDEX && frontmostFinger.IsExtended && fingers.Extended().Count==1)
                  {                     
                      CircleGesture circle = new CircleGesture(gesture);                     
                      Vector direction = frame.Pointables.Frontmost.Direction;
                      // The angle in radians between pointing direction and circle normal; 0.785,
                      // about 45 degrees, separates the two turning senses.
-                     float dot = direction.AngleTo(circle.Normal);
+                     float angle = direction.AngleTo(circle.Normal);
                      Debug.Log(GlobalParameter.SpaceObjectsScaling.planetScale);      
                      // planetScale2 rises by one per circle up to 50 and falls only while
                      // planetScale minus one is at least 2.
                      if (GlobalParameter.SpaceObjectsScaling.planetScale2 <= 50)
                      {
                          // An angle of exactly 0.785 takes this branch first.
-                         if (dot <= 0.785 && GlobalParameter.SpaceObjectsScaling.planetScale2 != 50)
+                         if (angle <= 0.785 && GlobalParameter.SpaceObjectsScaling.planetScale2 != 50)
                          {
                              GlobalParameter.SpaceObjectsScaling.planetScale2++;                                 
                          }
                     
-                         else if (dot >= 0.785)
+                         else if (angle >= 0.785)
                          {
                              double scale=GlobalParameter.SpaceObjectsScaling.planetScale - 1;
                              if (scale >= 2)
@@ -100,22 +100,22 @@ public class GestureHands : MonoBehaviour {
                  #region timeSpeedUp
                  // Two extended fingers drive time speed; this test runs independently of the zoom
                  // test.
-                 if (listE.Extended().Count == 2)
+                 if (fingers.Extended().Count == 2)
                  {
                      CircleGesture circle = new CircleGesture(gesture);
                      Vector direction = frame.Pointables.Frontmost.Direction;
-                     float dot = direction.AngleTo(circle.Normal);
+                     float angle = direction.AngleTo(circle.Normal);
                      Debug.Log(GlobalParameter.SpaceObjectsScaling.timeSpeedUp2);
                      // Increments happen only below 450000, so values reached by stepping stay
                      // under 451000.
                      if (GlobalParameter.SpaceObjectsScaling.timeSpeedUp2 <= 451365)
                      {
-                         if (dot <= 0.785 && GlobalParameter.SpaceObjectsScaling.timeSpeedUp2 < 450000)
+                         if (angle <= 0.785 && GlobalParameter.SpaceObjectsScaling.timeSpeedUp2 < 450000)
                          {
                              GlobalParameter.SpaceObjectsScaling.timeSpeedUp2 += 1000;
                          }
 
-                         else if (dot >= 0.785)
+                         else if (angle >= 0.785)
                          {
                              // A decrement happens only if at least 2 remains: 1500 stays, 3000
                              // becomes 2000.
@@ -135,9 +135,9 @@ public class GestureHands : MonoBehaviour {
              if (gesture.Type == Gesture.GestureType.TYPE_SWIPE)
              {               
                  SwipeGesture swipe = new SwipeGesture(gesture);
-                 Vector pos = swipe.Direction;
-                 if (pos.x < 0) { Debug.Log("Left");  }
-                 else if (pos.x >0) { Debug.Log("Right"); }
+                 Vector direction = swipe.Direction;
+                 if (direction.x < 0) { Debug.Log("Left");  }
+                 else if (direction.x >0) { Debug.Log("Right"); }
                  
              }
             #endregion
