@@ -44,16 +44,16 @@ public class MovingCameraByLeap : MonoBehaviour {
 	{
 		// Returns null when no hand is seen; otherwise returns the hand with the largest converted
 		// z.
-		Leap.Frame  c = controller.Frame ();
+		Leap.Frame  frame = controller.Frame ();
 		Leap.Hand forMostHand = null; 
 		float foreMostPalmZ = float.MinValue;
-		for(int i = 0; i < c.Hands.Count; i++)
+		for(int i = 0; i < frame.Hands.Count; i++)
 		{
-			float handPalmZValue = c.Hands[i].PalmPosition.ToUnityScaled().z;
+			float handPalmZValue = frame.Hands[i].PalmPosition.ToUnityScaled().z;
 			if(handPalmZValue > foreMostPalmZ)
 			{
 				foreMostPalmZ = handPalmZValue;
-				forMostHand = c.Hands[i];
+				forMostHand = frame.Hands[i];
 			}
 		}
 		return forMostHand;
@@ -62,13 +62,13 @@ public class MovingCameraByLeap : MonoBehaviour {
 	private  void rotateRL(Leap.Hand hand)
 	{
 		float errMargin = 0;
-		float PalmX3 = hand.PalmPosition.ToUnityScaled().x;
+		float PalmX = hand.PalmPosition.ToUnityScaled().x;
 	
-		if(Mathf.Abs(PalmX3) > errMargin)
+		if(Mathf.Abs(PalmX) > errMargin)
 		{
 
 			// With no margin any nonzero x turns the camera; an x of 1.5 yaws 3 degrees per frame.
-			transform.Rotate(Vector3.up, PalmX3*2);
+			transform.Rotate(Vector3.up, PalmX*2);
 		}
 	}
 
@@ -100,22 +100,22 @@ public class MovingCameraByLeap : MonoBehaviour {
 
 	private void moveUpDown(Leap.Hand hand) 
 	{
-		float PalmU = hand.PalmPosition.ToUnityScaled().y;
+		float PalmY = hand.PalmPosition.ToUnityScaled().y;
 	
 		// Outside 0.8..4.5 the step jumps to 30 per frame; between 1.3 and 3.5 the camera holds
 		// its height.
-		if (PalmU > 4.5 || PalmU < 0.8)
+		if (PalmY > 4.5 || PalmY < 0.8)
 		{
 			speedUD = 30;
 		}else{
 			speedUD = 0.1f;
 		}
 		
-		if (PalmU > 3.5)
+		if (PalmY > 3.5)
 		{
 			transform.position += transform.up * speedUD;	
 		}	
-		if (PalmU < 1.3)
+		if (PalmY < 1.3)
 		{
 			transform.position += transform.up * -speedUD;			
 		}
@@ -151,7 +151,6 @@ public class MovingCameraByLeap : MonoBehaviour {
 		Leap.Finger frontMostFinger = hand.Fingers.Frontmost;
 		float nowXPositionOfLeftMostFinger = leftMostFinger.TipPosition.x;
 		float nowXPositionOfFrontMostFinger = frontMostFinger.TipPosition.x;
-		Leap.Vector leftFingerPos = leftMostFinger.TipPosition;
 		Leap.Vector frontFingerPos = frontMostFinger.TipPosition;
 		float axisXDistances = nowXPositionOfFrontMostFinger - nowXPositionOfLeftMostFinger; 
 
@@ -176,10 +175,10 @@ public class MovingCameraByLeap : MonoBehaviour {
 				Leap.Frame previousFrame = controller.Frame(PREVIOUS_FRAME_ID);
 				if(previousFrame != null && previousFrame.IsValid)
 				{
-					Leap.Finger previousTheFrontMostFinger = previousFrame.Finger(frontFingerId);
-					if(previousTheFrontMostFinger != null && previousTheFrontMostFinger.IsValid)
+					Leap.Finger previousFrontMostFinger = previousFrame.Finger(frontFingerId);
+					if(previousFrontMostFinger != null && previousFrontMostFinger.IsValid)
 					{
-						float previousFrontFingerZ = previousTheFrontMostFinger.TipPosition.z;
+						float previousFrontFingerZ = previousFrontMostFinger.TipPosition.z;
 						float moved = frontFingerNowZ - previousFrontFingerZ; 
 						if(moved > 0)
 						{

@@ -197,7 +197,6 @@ public class MovingCameraByLeapEclipse : MonoBehaviour
         Finger frontmostFinger = hand.Fingers.Frontmost;
         float leftmostFingerPosition = leftmostFinger.TipPosition.x;
         float frontmostFingertPosition = frontmostFinger.TipPosition.x;
-        Vector leftmostVector = leftmostFinger.TipPosition;
         Vector frontmostVector = frontmostFinger.TipPosition;
 
         // Checks if fingers are pinched and set boolean
@@ -219,7 +218,7 @@ public class MovingCameraByLeapEclipse : MonoBehaviour
             {
                 int frontmostFingerID = frontmostFinger.Id;
 
-                // Position for first frame 
+                // Position for this frame
                 float currZPosition = frontmostVector.z;
 
                 // Get the previous frame (actual frame ID - PREVIOUS_FRAME_ID,
@@ -229,10 +228,10 @@ public class MovingCameraByLeapEclipse : MonoBehaviour
                 // Get the finger and then its position from the previous frame
                 if (prevFrame != null && prevFrame.IsValid)
                 {
-                    Finger thisFinger = prevFrame.Finger(frontmostFingerID);
-                    if (thisFinger != null && thisFinger.IsValid)
+                    Finger prevFrameFinger = prevFrame.Finger(frontmostFingerID);
+                    if (prevFrameFinger != null && prevFrameFinger.IsValid)
                     {
-                        float prevFrameZPosition = thisFinger.TipPosition.z;
+                        float prevFrameZPosition = prevFrameFinger.TipPosition.z;
 
                         float diff = currZPosition - prevFrameZPosition;
 
@@ -364,34 +363,34 @@ public class MovingCameraByLeapEclipse : MonoBehaviour
     {
         // Same dispatch as the other camera script: all 5 fingers open gives free flight, anything
         // else gives the pinch handler.
-        Hand handler = controller.Frame().Hands.Frontmost;
+        Hand hand = controller.Frame().Hands.Frontmost;
 
-        m_handOpenThisFrame = IsHandOpen(handler);
-        m_handCloseThisFrame = IsHandFullClosed(handler);
-        if (handler != null && m_handOpenThisFrame)
+        m_handOpenThisFrame = IsHandOpen(hand);
+        m_handCloseThisFrame = IsHandFullClosed(hand);
+        if (hand != null && m_handOpenThisFrame)
         {
             // call function to evaluate rotate
-            rotateRL(handler);
+            rotateRL(hand);
 
             // call function to evaluate rotate
-            rotateUpDown(handler);
+            rotateUpDown(hand);
 
             //call function to move up or down
-            moveUpDown(handler);
+            moveUpDown(hand);
 
             // call function to evalutate movement
-            moveFB(handler);
+            moveFB(hand);
 
             // rotate the camera on tangential axis: to avoid earth gear 
             // when you want to rotate camera on the horizontal axis
-            rotateY(handler);
+            rotateY(hand);
         }
         else
         {
-            if (handler.IsValid)
+            if (hand.IsValid)
             {
                 // Call function to evalute if the pinch is good to go
-                moveFBbyPinch(handler);
+                moveFBbyPinch(hand);
             }
 
         }
