@@ -55,7 +55,6 @@ public class LeapFingerDraw : MonoBehaviour
 		// Get the Leap frame and its interaction box.
 		Frame frame = m_leapController.Frame();
 		InteractionBox iBox = frame.InteractionBox;
-		Finger finger = frame.Hands.Frontmost.Fingers.Frontmost;	
 		
 
 		// Drawing and clicking run only while exactly one pointable is extended and it belongs to

@@ -29,9 +29,6 @@ namespace EarthRotationGame
             //calculate the time difference from the beginning
             double timeDifference = ((System.Environment.TickCount) - GlobalParameter.GlobalParameters.startTime) * 0.001 * speed;
 
-            //Earth orbit angle
-            float orbital_angle = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.orbitalPeriod_earth));
-
             //Earth spin angle
             float spin_angle = (float)((360 * timeDifference / GlobalParameter.GlobalParameters.synodicPeriod_earth));
             //Earth distance.
