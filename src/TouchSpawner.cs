@@ -13,10 +13,10 @@ public class TouchSpawner : MonoBehaviour {
 			}
 
 			Vector2 position = LeapInput.touches[i].position;
-			Vector3 worldPos = new Vector3(position.x, position.y, 10);
+			Vector3 screenPos = new Vector3(position.x, position.y, 10);
 
 			GameObject obj = Instantiate(Resources.Load("Prefabs/Cube")) as GameObject;
-			obj.transform.position = Camera.main.ScreenToWorldPoint(worldPos);
+			obj.transform.position = Camera.main.ScreenToWorldPoint(screenPos);
 		}
 	}
 }
